@@ -11,7 +11,7 @@ public sealed class GameManager  {
     const string Sound = "sound";
     const string selectedlevel = "level";
     const string totalLevel = "totalLevel";
-    const string unlockedBusses = "bus";
+    const string unlockedBusses = "unlockedBus";
     const string controller = "controller";
     const string envoirnoment = "envoirnoment";
     const string selectedBus = "bus";
