@@ -2,6 +2,7 @@
 // each scene the game loads as the editor would have saved it, and turns typed lines into clicks,
 // keys and contacts, printing one line of what the player now sees after each.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -11,9 +12,10 @@ using UnityEngine.SceneManagement;
 public static class Program
 {
     const int Levels = 5;
-    static GameObject boot, canvas;
-    static Transform cam, lockPnl;
+    static GameObject boot, canvas, map;
+    static Transform cam, lockPnl, levels;
     static Image sound;
+    static GameObject[] buses;
 
     public static void Main()
     {
@@ -39,9 +41,15 @@ public static class Program
 
     static void Layout(Scene scene)
     {
-        canvas = null;
-        cam = null;
-        if (scene.name.Equals("MainScene", StringComparison.OrdinalIgnoreCase)) Menu();
+        canvas = map = null;
+        cam = levels = null;
+        buses = null;
+        switch (scene.name.ToLowerInvariant())
+        {
+            case "mainscene": Menu(); break;
+            case "skyline": Level(true); break;
+            case "freemode": Level(false); break;
+        }
     }
 
     static void Menu()
@@ -68,6 +76,44 @@ public static class Program
         canvas.SetActive(true);
     }
 
+    /// <summary>Skyline (career) has a levelManager with the levels; in freeMode bus 0 starts active.</summary>
+    static void Level(bool career)
+    {
+        map = Make("Map", null, true);
+        var minimap = map.AddComponent<KGFMapSystem>();
+        canvas = Make("Canvas");
+        foreach (var panel in new[] { "Hud", "Failed", "Complete", "Pause", "Fade" }) Make(panel, canvas.transform, panel == "Hud");
+        canvas.AddComponent<CameraFade>().fadePnl = canvas.transform.GetChild(4).gameObject;
+        var ui = canvas.AddComponent<UIController>();
+        ui.map = map;
+        buses = ui.BusController = new GameObject[3];
+        for (int i = 0; i < buses.Length; i++)
+        {
+            var bus = buses[i] = Make("Bus" + i);
+            bus.tag = "Player";
+            bus.AddComponent<Rigidbody>();
+            bus.AddComponent<Collider>();
+            bus.AddComponent<RCCCarControllerV2>();
+            var driver = bus.AddComponent<BusController>();
+            driver.map = minimap;
+            driver._animation = bus.AddComponent<Animation>();
+        }
+        canvas.SetActive(true);
+        if (!career)
+        {
+            buses[0].SetActive(true);
+            return;
+        }
+        var manager = Make("LevelManager");
+        levels = manager.transform;
+        for (int n = 1; n <= Levels; n++) Make("Level" + n, levels).AddComponent<LevelComplete>();
+        manager.AddComponent<levelManager>().Bus = buses;
+        manager.SetActive(true);
+    }
+
+    static IEnumerable<GameObject> Shown(Transform parent) =>
+        Enumerable.Range(0, parent.childCount).Select(i => parent.GetChild(i).gameObject).Where(g => g.activeSelf);
+
     static void Run(string line)
     {
         var words = line.Split(' ', 2);
@@ -75,6 +121,8 @@ public static class Program
         int frames = 10;
         if (words[0] == "frames") frames = int.Parse(arg);
         else if (words[0] == "key") { Engine.Frame(Enum.Parse<KeyCode>(arg)); frames--; }
+        else if (words[0] == "crash") Bus().SendMessage("OnCollisionEnter", new Collision { collider = Tagged(arg) });
+        else if (words[0] == "finish") Shown(levels).First().SendMessage("OnTriggerEnter", Bus().GetComponent<Collider>());
         else if (!Click(words[0], arg))
         {
             Console.WriteLine("No button calls " + words[0]);
@@ -82,6 +130,15 @@ public static class Program
         }
         for (int i = 0; i < frames; i++) Engine.Frame();
         Status();
+    }
+
+    static GameObject Bus() => buses.FirstOrDefault(b => b.activeSelf);
+
+    static Collider Tagged(string tag)
+    {
+        var other = Make(tag, null, true);
+        other.tag = tag;
+        return other.AddComponent<Collider>();
     }
 
     /// <summary>As a Button's OnClick: the public method of that name on an active script, with ARG as an int where it takes one.</summary>
@@ -102,9 +159,15 @@ public static class Program
     {
         var s = SceneManager.GetActiveScene().name;
         if (boot.transform.GetChild(0).gameObject.activeSelf) s += " | loading";
-        if (canvas) s += " | " + string.Join(",", Enumerable.Range(0, canvas.transform.childCount)
-            .Select(canvas.transform.GetChild).Where(c => c.gameObject.activeSelf).Select(c => c.gameObject.name));
+        if (canvas) s += " | " + string.Join(",", Shown(canvas.transform).Select(g => g.name));
         s += " | volume " + AudioListener.volume + " | time " + Time.timeScale;
+        if (map) s += " | map " + (map.activeSelf ? "on" : "off");
+        if (levels) s += " | " + string.Join(",", Shown(levels).Select(g => g.name));
+        if (buses != null && Bus() is GameObject bus)
+        {
+            var rc = bus.GetComponent<RCCCarControllerV2>();
+            s += $" | {bus.name} accelerometer {rc.useAccelerometerForSteer} wheel {rc.steeringWheelControl} frozen {bus.GetComponent<Rigidbody>().isKinematic}";
+        }
         if (cam) s += $" | camera {cam.position.x:0.00} | sound {sound.sprite.name} | locked "
             + string.Join(",", Enumerable.Range(2, Levels - 1).Where(n => lockPnl.GetChild(8 + n).gameObject.activeSelf));
         Console.WriteLine(s);
