@@ -49,6 +49,7 @@ public static class Program
             case "mainscene": Menu(); break;
             case "skyline": Level(true); break;
             case "freemode": Level(false); break;
+            case "adtest": Make("adtest", null, true).AddComponent<adtest>(); break;
         }
     }
 
@@ -121,6 +122,7 @@ public static class Program
         int frames = 10;
         if (words[0] == "frames") frames = int.Parse(arg);
         else if (words[0] == "key") { Engine.Frame(Enum.Parse<KeyCode>(arg)); frames--; }
+        else if (words[0] == "load") SceneManager.LoadScene(arg);
         else if (words[0] == "crash") Bus().SendMessage("OnCollisionEnter", new Collision { collider = Tagged(arg) });
         else if (words[0] == "finish") Shown(levels).First().SendMessage("OnTriggerEnter", Bus().GetComponent<Collider>());
         else if (!Click(words[0], arg))
