@@ -89,7 +89,7 @@ public class MainMenuUIController : MonoBehaviour
 
     }
     /// <summary>
-    /// The interstitial is loaded and shown before the scene switch.
+    /// The interstitial loaded on Start is shown, and the next one requested, before the scene switch.
     /// </summary>
     public void levelSelection(int i)
     {
@@ -97,8 +97,8 @@ public class MainMenuUIController : MonoBehaviour
 
 
         transform.GetChild(0).gameObject.SetActive(false);
-        AdManger.loadFullAds();
         AdManger.showFullads();
+        AdManger.loadFullAds();
         MainController.Switch("Skyline");
 
     }

@@ -40,7 +40,7 @@ public class UIController : MonoBehaviour
 
 
         // The level number is increased before the reload. levelManager turns it into a child
-        // index on Start, so it must not pass the number of level children.
+        // index on Start, and goes back to level 1 when it passes the number of level children.
         GameManager.instance.selectedLevel(GameManager.instance.getSelectedLevel() + 1);
         Retry();
         

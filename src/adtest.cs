@@ -80,7 +80,8 @@ public class adtest : MonoBehaviour
     {
 
         string id = "YOUR_ADMOB_BANNER_UNIT_ID";
-        // Each request creates a new top banner and replaces the reference to the previous one.
+        // Each request destroys the previous banner and creates a new top banner.
+        if (banner != null) banner.Destroy();
         banner = new BannerView(id,AdSize.Banner,AdPosition.Top);
         AdRequest request = new AdRequest.Builder().Build();
         banner.LoadAd(request);

@@ -41,6 +41,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { }
         public void Show() => Console.WriteLine("AdMob banner shown");
         public void Hide() => Console.WriteLine("AdMob banner hidden");
+        public void Destroy() => Console.WriteLine("AdMob banner destroyed");
     }
 }
 

@@ -45,10 +45,11 @@ public class LevelTests
     [Fact]
     public void NextLevelAndRetryReloadAndOnlyTheNewSceneAnswers()
     {
-        var s = InLevel("pause", "Retry", "NextLevel", "crash TrafficCar");
+        var s = InLevel("pause", "Retry", "NextLevel", "crash TrafficCar", "NextLevel", "NextLevel", "NextLevel");
         Assert.StartsWith("Skyline | Hud | volume 1 | time 1 | map on | Level2 |", s[2][^1]);
         Assert.StartsWith("Skyline | Hud | volume 1 | time 1 | map on | Level3 |", s[3][^1]);
         Assert.Equal(new[] { "AdMob banner shown", "AdMob interstitial shown" }, s[4][..^1]);
+        Assert.Equal(new[] { "Level4", "Level5", "Level1" }, s.Skip(5).Select(step => step[^1].Split(" | ")[5]));
     }
 
     [Fact]
