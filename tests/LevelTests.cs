@@ -49,7 +49,7 @@ public class LevelTests
         Assert.StartsWith("Skyline | Hud | volume 1 | time 1 | map on | Level2 |", s[2][^1]);
         Assert.StartsWith("Skyline | Hud | volume 1 | time 1 | map on | Level3 |", s[3][^1]);
         Assert.Equal(new[] { "AdMob banner shown", "AdMob interstitial shown" }, s[4][..^1]);
-        Assert.Equal(new[] { "Level4", "Level5", "Level1" }, s.Skip(5).Select(step => step[^1].Split(" | ")[5]));
+        Assert.Equal(new[] { "Level4", "Level5", "Level1" }, s.Skip(5).Select(step => step.Get(5)));
     }
 
     [Fact]
